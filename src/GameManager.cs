@@ -77,7 +77,7 @@ public class GameManager : MonoBehaviour
     /// Panel keeps it current as tiles slide.
     /// </summary>
     public static GameObject[,] arrPanels;
-    internal enum GameStatus { Wait, Start, Pause, Complete ,RePlay }
+    internal enum GameStatus { Wait, Start, Pause, Complete ,RePlay, NotYet }
     internal static GameStatus gameStatus = GameStatus.Wait;
     /// <summary>
     /// Status saved by ButtonLogOut before it forces Pause.
