@@ -121,7 +121,8 @@ public static class Program
         screen.AppendLine("sound: " + Scene.Named.First(o => o.name == "ButtonSound").GetComponent<Image>().sprite?.name + ", music " + (music.isPlaying && !music.mute ? "on" : "off"));
         screen.AppendLine("played: " + string.Join(" ", StandIn.Played));
         StandIn.Played.Clear();
-        screen.AppendLine("dark: " + (ButtonDark.IsDark ? "on" : "off"));
+        Color32 tile = Tiles()[0].GetComponent<SpriteRenderer>().color;
+        screen.AppendLine("dark: " + (ButtonDark.IsDark ? "on" : "off") + ", tiles #" + tile.r.ToString("X2") + tile.g.ToString("X2") + tile.b.ToString("X2"));
         screen.AppendLine("lit: " + string.Join(" ", Scene.SizeAndLayoutButtons.Where(o => ((Color32)o.GetComponent<Image>().color).Equals(ColorManager.GetColor())).Select(o => o.name)));
         screen.AppendLine("screen: " + (UnityEngine.Screen.width < UnityEngine.Screen.height ? "portrait" : "landscape") + ", panels in " + Scene.Named.First(o => o.name == "Panel1").transform.parent.gameObject.name);
         return screen.ToString();

@@ -111,7 +111,7 @@ public static class Scene
         buttonSound.imgSound0 = Asset<Sprite>("imgSound0");
         buttonSound.imgSound1 = Asset<Sprite>("imgSound1");
         buttonSound.imgSound2 = Asset<Sprite>("imgSound2");
-        Button<ButtonDark>(panels[2], null, null);
+        Button<ButtonDark>(panels[2], null, b => b.OnClick);
         ButtonRePlay buttonRePlay = Button<ButtonRePlay>(panels[2], null, b => b.OnClick);
         GameObject replayButtons = Make("ReplayButtons", panels[2]);
         buttonRePlay.RePlayPanel = replayButtons;
@@ -122,13 +122,13 @@ public static class Scene
         // Panel4 and Panel5: the size and layout buttons.
         for (int size = 3; size <= 8; size++)
         {
-            PanelSizeSelector selector = Button<PanelSizeSelector>(panels[3], "Size" + size, null);
+            PanelSizeSelector selector = Button<PanelSizeSelector>(panels[3], "Size" + size, b => b.OnClick);
             selector.gameObject.AddComponent<ObjectOption>().ObjectID = size;
             SizeAndLayoutButtons.Add(selector.gameObject);
         }
         for (int layout = 0; layout <= 5; layout++)
         {
-            PanelLayoutSelector selector = Button<PanelLayoutSelector>(panels[4], "Layout" + layout, null);
+            PanelLayoutSelector selector = Button<PanelLayoutSelector>(panels[4], "Layout" + layout, b => b.OnClick);
             selector.gameObject.AddComponent<ObjectOption>().ObjectID = layout;
             SizeAndLayoutButtons.Add(selector.gameObject);
         }

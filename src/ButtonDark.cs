@@ -1,12 +1,19 @@
 /*
- * Dark mode for the tiles on the board. IsDark is restored and saved by DataManager, and
- * GameManager.CreatePanels calls ChangeDark after it has made the tiles.
+ * Dark mode for the tiles on the board: the button toggles it. IsDark is restored and saved by
+ * DataManager, and GameManager.CreatePanels calls ChangeDark after it has made the tiles.
  */
 using UnityEngine;
 
 public class ButtonDark : MonoBehaviour
 {
     internal static bool IsDark;
+
+    public void OnClick()
+    {
+        IsDark = !IsDark;
+        ChangeDark();
+        SoundManager.PlaySound(SoundManager.Sound_LightOnOff);
+    }
 
     /// <summary>
     /// Dark mode gives each tile its colour halfway to black; light mode gives it back the colour.

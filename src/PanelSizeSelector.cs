@@ -1,6 +1,7 @@
 /*
- * Board size button: its ObjectOption.ObjectID is the size it stands for. Awake registers every
- * size button, so GameManager.Start can light the restored size before the first frame.
+ * Board size button: pressing it starts a new board of the size that its ObjectOption.ObjectID
+ * stands for. Awake registers every size button, so GameManager.Start can light the restored size
+ * before the first frame.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,6 +14,21 @@ public class PanelSizeSelector : MonoBehaviour
     void Awake()
     {
         buttons.Add(this.gameObject);
+    }
+
+    /// <summary>
+    /// Starts a new board of this button's size; a replay is left alone, since a new board would
+    /// clear the move log that it reads.
+    /// </summary>
+    public void OnClick()
+    {
+        if (GameManager.gameStatus == GameManager.GameStatus.RePlay) { return; }
+
+        int size = this.gameObject.GetComponent<ObjectOption>().ObjectID;
+        GameManager.gameStatus = GameManager.GameStatus.Wait;
+        GameManager.InitGame(size);
+        ChangetButtonBackground(size);
+        SoundManager.PlaySound(SoundManager.Sound_PanelChange);
     }
 
     internal static void ChangetButtonBackground(int size)

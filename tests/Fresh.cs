@@ -21,12 +21,12 @@ public class Fresh : AssemblyLoadContext
         reloaded.Contains(name.Name) ? LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll")) : null;
 
     /// <summary>Runs body, a static method of the tests, in a fresh load of the game.</summary>
-    public static void Run(Action body)
+    public static void Run(Delegate body, params object[] arguments)
     {
         Type type = new Fresh().LoadFromAssemblyName(body.Method.DeclaringType.Assembly.GetName()).GetType(body.Method.DeclaringType.FullName);
         try
         {
-            type.GetMethod(body.Method.Name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, null);
+            type.GetMethod(body.Method.Name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, arguments);
         }
         catch (TargetInvocationException e)
         {
