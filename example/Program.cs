@@ -69,7 +69,7 @@ public static class Program
     public static void Settle()
     {
         for (int i = 0; i < FrameRate() / 10; i++) StandIn.Frame();
-        while (CommonData.IsMoveLock) StandIn.Frame();
+        while (CommonData.IsMoveLock || Tiles().Any(t => t.transform.position != t.GetComponent<Panel>().targetPosition)) StandIn.Frame();
     }
 
     static int FrameRate() => Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;

@@ -1,6 +1,6 @@
 /*
- * Ends a replay at once: it draws the layout for the current layout id, restores the saved step
- * count and time, runs the completion check and sets Complete.
+ * Ends a replay at once: it stops the replay's ticks, draws the layout for the current layout id,
+ * restores the saved step count and time, runs the completion check and sets Complete.
  */
 using UnityEngine;
 
@@ -20,12 +20,14 @@ public class ButtonRePlayStop : MonoBehaviour
             }
         }
 
-        GameManager.CreatePanelInfo();
+        PanelLayout.CreatePanelInfo();
         GameManager.CreatePanels(GameManager.arrPanelinfo);
 
-        // Setting the counter to the log length makes the next replay tick stop the repeating
-        // call.
-        ButtonRePlay.stepCounter = CommonData.PanelStepLog.Count; 
+        // The repeating call ends here, so no later replay tick can act on the next board, and a
+        // replay stopped while paused leaves the next one unpaused.
+        FindObjectOfType<ButtonRePlay>(true).CancelInvoke("MoveStepPanel");
+        ButtonRePlay.stepCounter = 0;
+        ButtonRePlay.IsPuse = false;
         GameManager.StepCount = ButtonRePlay.lastStepCounter;
         GameManager.elapsedTime = ButtonRePlay.lastElapsedTime;
         Panel.CompleteAndDisp();

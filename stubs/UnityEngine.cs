@@ -27,6 +27,9 @@ namespace UnityEngine
             return copy;
         }
 
+        public static T FindObjectOfType<T>(bool includeInactive) where T : Object =>
+            StandIn.behaviours.Where(b => includeInactive || b.gameObject.activeInHierarchy).OfType<T>().FirstOrDefault();
+
         /// <summary>Takes effect at the end of the current frame.</summary>
         public static void Destroy(GameObject obj) => StandIn.destroyed.Add(obj);
     }

@@ -70,7 +70,12 @@ public abstract class GameTest
     }
 
     /// <summary>Clicks each tile in turn and returns the last screen.</summary>
-    protected static string Click(params string[] tiles) => tiles.Select(t => Program.Do("click " + t)).Last();
+    protected static string Click(params string[] tiles)
+    {
+        string screen = null;
+        foreach (string tile in tiles) screen = Program.Do("click " + tile);
+        return screen;
+    }
 }
 
 public static class Screens
