@@ -137,9 +137,12 @@ public static class Scene
         RecordPanel = Make("RecordPanel", panels[5]);
         RecordPanelText = Make("RecordPanelText", RecordPanel);
         RecordPanelText.AddComponent<TextMeshProUGUI>();
+        rankingOpen.RecordPanel = RecordPanel;
         GameObject logOutPanel = Make("LogOutPanel", panels[5]);
         buttonLogOut.Panel_LogOut = logOutPanel;
         buttonLogOut.PausePanel = pausePanel;
+        Button<ButtonLogOutQuit>(logOutPanel, null, b => b.OnClick);
+        Button<ButtonLogOutCancel>(logOutPanel, null, b => b.OnClick).Panel_LogOut = logOutPanel;
         GameObject refrashPanel = Make("RefrashPanel", panels[5]);
 
         CompleteLog completeLog = managers.AddComponent<CompleteLog>();
