@@ -144,6 +144,9 @@ public static class Scene
         Button<ButtonLogOutQuit>(logOutPanel, null, b => b.OnClick);
         Button<ButtonLogOutCancel>(logOutPanel, null, b => b.OnClick).Panel_LogOut = logOutPanel;
         GameObject refrashPanel = Make("RefrashPanel", panels[5]);
+        Button<ButtonRefrashOpen>(panels[2], null, b => b.OnClick).RefrashPanel = refrashPanel;
+        Button<ButtonRefrashDelete>(refrashPanel, null, b => b.OnClick).RefrashPanel = refrashPanel;
+        Button<ButtonRefrashCancel>(refrashPanel, null, b => b.OnClick).RefrashPanel = refrashPanel;
 
         CompleteLog completeLog = managers.AddComponent<CompleteLog>();
         completeLog.RankinText = RankinText.GetComponent<TextMeshProUGUI>();

@@ -106,8 +106,9 @@ public class CompleteLog : MonoBehaviour
     /// </summary>
     internal static void DeleteLog(int panelsize, int panellayout)
     {
-        // Gathers this board's records into tmpBestLog; DispLogData clears it afterwards when it
-        // refreshes the now empty list.
+        // Gathers only this board's records into tmpBestLog, which may still hold the list last
+        // shown for another board; DispLogData refills it when it refreshes the now empty list.
+        tmpBestLog.Clear();
         tmpBestLog.AddRange(CompleteRecords.Where(x => x.PanelSize == panelsize).Where(x => x.PanelLayout == panellayout));
         // 当該パネルのLogを削除
         foreach (var rec in tmpBestLog)
