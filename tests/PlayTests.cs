@@ -55,4 +55,50 @@ public class PlayTests : GameTest
         Assert.Contains("best: Best 1 !!", screen);
         Assert.Contains("\"PanelSize\":4,\"PanelLayout\":0", PlayerPrefs.GetString("PlayerData"));
     }
+
+    [Fact]
+    public void ANewGameAfterSolvingGivesAFreshBoard() => Fresh.Run(NewGameBody);
+
+    static void NewGameBody()
+    {
+        Launch();
+        Click(Near(1));
+        string screen = Program.Do("press ButtonComplete");
+        Assert.DoesNotContain("CompletePanel", screen.Shown());
+        Assert.Contains("time 00:00  steps 0", screen);
+        Assert.Contains("PanelMove", screen.Line("played:"));
+        Assert.False(CompleteCheck.Complete());
+    }
+
+    static string PauseIcon() => Scene.Named.First(o => o.name == "ButtonPause").GetComponent<UnityEngine.UI.Image>().sprite.name;
+
+    [Fact]
+    public void PauseStopsTheClockAndTheTilesOnlyDuringPlay() => Fresh.Run(PauseBody);
+
+    static void PauseBody()
+    {
+        Launch();
+        Assert.DoesNotContain("PausePanel", Program.Do("press ButtonPause").Shown());
+        string[] clicks = Near(2);
+        Click(clicks[0]);
+        string screen = Program.Do("press ButtonPause");
+        Assert.Contains("PausePanel", screen.Shown());
+        Assert.Equal("PlayImage", PauseIcon());
+        Assert.EndsWith("music off", screen.Line("sound:"));
+        Assert.Equal("played: sound_Pause PauseAnimation", screen.Line("played:"));
+        Assert.Equal(screen.Line("time"), Program.Do("wait 5").Line("time"));
+        Assert.Contains("steps 1", Click(clicks[1]));
+
+        screen = Program.Do("press ButtonPause");
+        Assert.DoesNotContain("PausePanel", screen.Shown());
+        Assert.Equal("PauseImage", PauseIcon());
+        Assert.EndsWith("music on", screen.Line("sound:"));
+        Assert.Contains("steps 2", Click(clicks[1]));
+
+        Program.Do("press ButtonPause");
+        Assert.Equal(GameManager.GameStatus.Complete, GameManager.gameStatus);
+        Program.Do("press ButtonRePlay");
+        Program.Do("press ButtonPause");
+        Assert.Equal(GameManager.GameStatus.RePlay, GameManager.gameStatus);
+    }
 }
