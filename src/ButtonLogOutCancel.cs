@@ -10,9 +10,7 @@ public class ButtonLogOutCancel : MonoBehaviour
 
     public void OnClick()
     {
-        ObjectLerpOpen.LeapOpen(Panel_LogOut, false);
-        SoundManager.PlaySound(SoundManager.Sound_OpenClose);
-        CommonData.IsDispUI = false;
+        ButtonRefrashCancel.Close(Panel_LogOut);
         GameManager.gameStatus = GameManager.gameLastStatus;
     }
 }

@@ -12,9 +12,12 @@ public class ButtonRefrashCancel : MonoBehaviour
         Close(RefrashPanel);
     }
 
-    internal static void Close(GameObject refrashPanel)
+    /// <summary>
+    /// Closes an overlay panel that ButtonRefrashOpen or ButtonLogOut opened, and clears IsDispUI.
+    /// </summary>
+    internal static void Close(GameObject panel)
     {
-        ObjectLerpOpen.LeapOpen(refrashPanel, false);
+        ObjectLerpOpen.LeapOpen(panel, false);
         SoundManager.PlaySound(SoundManager.Sound_OpenClose);
         CommonData.IsDispUI = false;
     }

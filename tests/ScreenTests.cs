@@ -28,7 +28,7 @@ public class ScreenTests : GameTest
         Launch();
         Assert.Equal("screen: landscape, panels in PanelHorizontal", Program.Do("turn").Line("screen:"));
         Assert.Equal(6, Scene.PanelHorizontal.transform.Cast<Transform>().Count());
-        Assert.Equal(0, Scene.PanelVertical.transform.Cast<Transform>().Count());
+        Assert.Empty(Scene.PanelVertical.transform.Cast<Transform>());
         Assert.Equal("screen: portrait, panels in PanelVertical", Program.Do("turn").Line("screen:"));
         Assert.Equal(6, Scene.PanelVertical.transform.Cast<Transform>().Count());
     }
