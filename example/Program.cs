@@ -49,7 +49,7 @@ public static class Program
                 break;
             case "wait":
                 double seconds = double.Parse(argument, CultureInfo.InvariantCulture);
-                for (int i = 0; i < Math.Round(seconds * FrameRate()); i++) StandIn.Frame();
+                for (int i = 0; i < Math.Round(seconds * StandIn.FrameRate); i++) StandIn.Frame();
                 break;
             case "turn":
                 UnityEngine.Screen.SetResolution(UnityEngine.Screen.height, UnityEngine.Screen.width, true);
@@ -68,11 +68,9 @@ public static class Program
     /// <summary>A tenth of a second of frames, then more while a tile moves.</summary>
     public static void Settle()
     {
-        for (int i = 0; i < FrameRate() / 10; i++) StandIn.Frame();
+        for (int i = 0; i < StandIn.FrameRate / 10; i++) StandIn.Frame();
         while (CommonData.IsMoveLock || Tiles().Any(t => t.transform.position != t.GetComponent<Panel>().targetPosition)) StandIn.Frame();
     }
-
-    static int FrameRate() => Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;
 
     public static List<GameObject> Tiles() => Scene.BasePanel.transform.Cast<Transform>().Select(t => t.gameObject).ToList();
 
@@ -107,7 +105,7 @@ public static class Program
     public static string Show()
     {
         StringBuilder screen = new StringBuilder();
-        screen.AppendLine("time " + Text(Scene.Named.First(o => o.name == "ButtonClock")) + "  steps " + Text(Scene.Named.First(o => o.name == "ButtonStep")));
+        screen.AppendLine("time " + Text(Scene.Find("ButtonClock")) + "  steps " + Text(Scene.Find("ButtonStep")));
         string[,] board = Board();
         for (int y = 0; y < board.GetLength(1); y++)
         {
@@ -118,13 +116,13 @@ public static class Program
         screen.AppendLine("best: " + Text(Scene.RankinText));
         if (Shown(Scene.RecordPanel)) screen.Append("records:\n" + Text(Scene.RecordPanelText));
         AudioSource music = SoundManager.audioSourceBGM;
-        screen.AppendLine("sound: " + Scene.Named.First(o => o.name == "ButtonSound").GetComponent<Image>().sprite?.name + ", music " + (music.isPlaying && !music.mute ? "on" : "off"));
+        screen.AppendLine("sound: " + Scene.Find("ButtonSound").GetComponent<Image>().sprite?.name + ", music " + (music.isPlaying && !music.mute ? "on" : "off"));
         screen.AppendLine("played: " + string.Join(" ", StandIn.Played));
         StandIn.Played.Clear();
         Color32 tile = Tiles()[0].GetComponent<SpriteRenderer>().color;
         screen.AppendLine("dark: " + (ButtonDark.IsDark ? "on" : "off") + ", tiles #" + tile.r.ToString("X2") + tile.g.ToString("X2") + tile.b.ToString("X2"));
         screen.AppendLine("lit: " + string.Join(" ", Scene.SizeAndLayoutButtons.Where(o => ((Color32)o.GetComponent<Image>().color).Equals(ColorManager.GetColor())).Select(o => o.name)));
-        screen.AppendLine("screen: " + (UnityEngine.Screen.width < UnityEngine.Screen.height ? "portrait" : "landscape") + ", panels in " + Scene.Named.First(o => o.name == "Panel1").transform.parent.gameObject.name);
+        screen.AppendLine("screen: " + (UnityEngine.Screen.width < UnityEngine.Screen.height ? "portrait" : "landscape") + ", panels in " + Scene.Find("Panel1").transform.parent.gameObject.name);
         return screen.ToString();
     }
 

@@ -3,6 +3,7 @@
 // placeholders named after their fields.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
@@ -17,6 +18,8 @@ public static class Scene
     public static List<GameObject> SizeAndLayoutButtons = new List<GameObject>();
 
     public static void Load() => StandIn.Load(Build);
+
+    public static GameObject Find(string name) => Named.First(o => o.name == name);
 
     static void Build()
     {

@@ -24,6 +24,8 @@ namespace UnityEngine
         /// <summary>Names of the clips and animations played, oldest first.</summary>
         public static List<string> Played = new List<string>();
         public static bool HasQuit { get; private set; }
+        /// <summary>Frames a second: Application.targetFrameRate, or 60 while it is unset.</summary>
+        public static int FrameRate => Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;
 
         /// <summary>Builds the scene, then wakes its active objects in the order they were made.</summary>
         public static void Load(Action buildScene)
@@ -31,7 +33,7 @@ namespace UnityEngine
             loading = true;
             buildScene();
             loading = false;
-            foreach (MonoBehaviour behaviour in behaviours.ToList()) Awaken(behaviour.gameObject);
+            foreach (MonoBehaviour behaviour in behaviours.ToList()) Wake(behaviour);
         }
 
         /// <summary>
@@ -40,7 +42,7 @@ namespace UnityEngine
         /// </summary>
         public static void Frame()
         {
-            Time.deltaTime = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
+            Time.deltaTime = 1f / FrameRate;
             Time.timeAsDouble += Time.deltaTime;
             List<MonoBehaviour> active = behaviours.Where(b => b.gameObject.activeInHierarchy).ToList();
             foreach (MonoBehaviour behaviour in active.Where(b => !b.started))
@@ -86,12 +88,15 @@ namespace UnityEngine
         internal static void Awaken(GameObject obj)
         {
             if (loading || !obj.activeInHierarchy) return;
-            foreach (MonoBehaviour behaviour in obj.components.OfType<MonoBehaviour>().Where(b => !b.awoken).ToList())
-            {
-                behaviour.awoken = true;
-                Send(behaviour, "Awake");
-            }
+            foreach (MonoBehaviour behaviour in obj.components.OfType<MonoBehaviour>().ToList()) Wake(behaviour);
             foreach (Transform child in obj.transform) Awaken(child.gameObject);
+        }
+
+        static void Wake(MonoBehaviour behaviour)
+        {
+            if (behaviour.awoken || !behaviour.gameObject.activeInHierarchy) return;
+            behaviour.awoken = true;
+            Send(behaviour, "Awake");
         }
 
         /// <summary>

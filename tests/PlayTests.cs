@@ -70,7 +70,7 @@ public class PlayTests : GameTest
         Assert.False(CompleteCheck.Complete());
     }
 
-    static string PauseIcon() => Scene.Named.First(o => o.name == "ButtonPause").GetComponent<UnityEngine.UI.Image>().sprite.name;
+    static string PauseIcon() => Scene.Find("ButtonPause").GetComponent<UnityEngine.UI.Image>().sprite.name;
 
     [Fact]
     public void PauseStopsTheClockAndTheTilesOnlyDuringPlay() => Fresh.Run(PauseBody);
