@@ -18,7 +18,7 @@ public class ObjectLerpOpen : MonoBehaviour
         if (openObject != null)
         {
             var source = openObject.GetComponent<Transform>();
-            if (source.position != targetScale)
+            if (source.localScale != targetScale)
             {
                 IsMoving = true;
                 // The step fraction is speed × deltaTime: at 60 fps that is about 0.33 of the
@@ -74,7 +74,6 @@ public class ObjectLerpOpen : MonoBehaviour
     void CloseObject()
     {
         targetScale = new Vector3(0f, 0f, 1f);
-        targetScale = sourceScale;
         CancelInvoke("CloseObject");
     }
     void OpenObject()

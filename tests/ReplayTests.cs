@@ -58,6 +58,11 @@ public class ReplayTests : GameTest
         Assert.Contains("steps 2", screen);
         Assert.Equal(elapsed, GameManager.elapsedTime);
 
+        // A replay after the stop of a paused one starts unpaused, from the first move.
+        Program.Do("press ButtonRePlay");
+        Assert.Contains("steps 1", Program.Do("wait 0.45"));
+        Program.Do("press ButtonRePlayStop");
+
         // No replay tick is left to act on the next board.
         Program.Do("press ButtonComplete");
         Assert.Contains("steps 0", Program.Do("wait 1"));
