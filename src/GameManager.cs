@@ -391,27 +391,26 @@ public class GameManager : MonoBehaviour
     /// <summary>
     /// Finds the tile object with dispId and returns its cell. While scanning it also notes the
     /// null cell, so asking for an id that no tile has, such as panelSize squared, yields the empty
-    /// slot; with neither found it returns (0, 0). The loop variable names are swapped, but
-    /// arrPanels[y, x] still puts the first index in X.
+    /// slot; with neither found it returns (0, 0).
     /// </summary>
     internal static Point GetPanelsPos(int dispId)
     {
         int c = panelSize;
         Point resultPos = new Point();
         Point shiftPos = new Point();
-        for (int x = 0; x < c; x++)
+        for (int y = 0; y < c; y++)
         {
-                for (int y = 0; y < c; y++)
+                for (int x = 0; x < c; x++)
                     {
-                if (arrPanels[y,x] == null)
+                if (arrPanels[x,y] == null)
                 {
-                    shiftPos.X = y;
-                    shiftPos.Y = x;
+                    shiftPos.X = x;
+                    shiftPos.Y = y;
                 }
-                else if (arrPanels[y,x].GetComponent<Panel>().dispID == dispId)
+                else if (arrPanels[x,y].GetComponent<Panel>().dispID == dispId)
                 {
-                    resultPos.X = y;
-                    resultPos.Y = x;
+                    resultPos.X = x;
+                    resultPos.Y = y;
                     return resultPos;
                 }
             }
