@@ -14,7 +14,7 @@ public class ButtonRePlay : MonoBehaviour
     internal static int stepCounter;
     internal static int lastStepCounter;
     internal static float lastElapsedTime;
-    internal static bool IsPuse;
+    internal static bool IsPause;
 
     public void OnClick()
     {
@@ -35,7 +35,7 @@ public class ButtonRePlay : MonoBehaviour
 
     private void MoveStepPanel()
     {
-        if (IsPuse) { return; }
+        if (IsPause) { return; }
 
         // With 3 logged moves, the tick after the third move finds 3 <= 3, restores the step count
         // and ends in Complete.

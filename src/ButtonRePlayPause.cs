@@ -1,5 +1,5 @@
 /*
- * Flips ButtonRePlay.IsPuse, which makes each replay tick return without moving.
+ * Flips ButtonRePlay.IsPause, which makes each replay tick return without moving.
  */
 using UnityEngine;
 
@@ -7,7 +7,7 @@ public class ButtonRePlayPause : MonoBehaviour
 {
     public void OnClick()
     {
-        if (ButtonRePlay.IsPuse) { ButtonRePlay.IsPuse = false; }
-        else { ButtonRePlay.IsPuse = true; }
+        if (ButtonRePlay.IsPause) { ButtonRePlay.IsPause = false; }
+        else { ButtonRePlay.IsPause = true; }
     }
 }

@@ -27,7 +27,7 @@ public class ButtonRePlayStop : MonoBehaviour
         // replay stopped while paused leaves the next one unpaused.
         FindObjectOfType<ButtonRePlay>(true).CancelInvoke("MoveStepPanel");
         ButtonRePlay.stepCounter = 0;
-        ButtonRePlay.IsPuse = false;
+        ButtonRePlay.IsPause = false;
         GameManager.StepCount = ButtonRePlay.lastStepCounter;
         GameManager.elapsedTime = ButtonRePlay.lastElapsedTime;
         Panel.CompleteAndDisp();

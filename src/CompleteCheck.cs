@@ -19,22 +19,22 @@ public class CompleteCheck : MonoBehaviour
         switch (PanelLayoutSelector.panelLayoutId)
         {
             case 0:
-                return Paralle1(false);
+                return Parallel(false);
             case 1:
-                return Snake1(false);
+                return Snake(false);
             case 2:
-                return Spiral1(false);
+                return Spiral(false);
             case 3:
-                return Paralle1(true); // 逆順
+                return Parallel(true); // 逆順
             case 4:
-                return Snake1(true); // 逆順
+                return Snake(true); // 逆順
             case 5:
-                return Spiral1(true); // 逆順
+                return Spiral(true); // 逆順
         }
         // Any other layout id is never reported as solved.
         return false;
     }
-    private static bool Paralle1(bool IsReverse)
+    private static bool Parallel(bool IsReverse)
     {
         var size = GameManager.panelSize;
         for (int row = 0; row < size; row++)
@@ -70,15 +70,15 @@ public class CompleteCheck : MonoBehaviour
     /// each side; step is the position along the spiral. On a 3×3 board the top row gets 1–3, the
     /// right column 4–5, the bottom row 6–7, the left column 8 and the centre 9.
     /// </summary>
-    private static bool Spiral1(bool IsReverse)
+    private static bool Spiral(bool IsReverse)
     {
         var size = GameManager.panelSize;
         var step = 1;
         int top = 0;
-        var buttm = size - 1;
+        var bottom = size - 1;
         int left = 0;
         var right = size - 1;
-        while (top <= buttm && left <= right)
+        while (top <= bottom && left <= right)
         {
             // top
             for (int col = left; col <= right; col++)
@@ -102,7 +102,7 @@ public class CompleteCheck : MonoBehaviour
             }
             top++;
             // right
-            for (int row = top; row <= buttm; row++)
+            for (int row = top; row <= bottom; row++)
             {
                 if (GameManager.arrPanels[right, row] != null)
                 {
@@ -121,14 +121,14 @@ public class CompleteCheck : MonoBehaviour
             right--;
             // Skips the bottom side once the bounds have crossed, so a lone remaining row is not
             // walked twice.
-            if (top <= buttm)
+            if (top <= bottom)
             {
                 // bottom
                 for (int col = right; col >= left; col--)
                 {
-                    if (GameManager.arrPanels[col, buttm] != null)
+                    if (GameManager.arrPanels[col, bottom] != null)
                     {
-                        var dispId = GameManager.arrPanels[col, buttm].GetComponent<Panel>().dispID;
+                        var dispId = GameManager.arrPanels[col, bottom].GetComponent<Panel>().dispID;
                         if (IsReverse)
                         {
                             if (dispId != size*size + 1 - step) return false;
@@ -140,14 +140,14 @@ public class CompleteCheck : MonoBehaviour
                     }
                     step++;
                 }
-                buttm--;
+                bottom--;
             }
             // Likewise skips the left side when only one column remained; on odd sizes this leaves
             // the centre to the top pass.
             if (left <= right)
             {
                 // left
-                for (int row = buttm; row >= top; row--)
+                for (int row = bottom; row >= top; row--)
                 {
                     if (GameManager.arrPanels[left, row] != null)
                     {
@@ -171,7 +171,7 @@ public class CompleteCheck : MonoBehaviour
     /// <summary>
     /// Snake order runs even rows left to right and odd rows right to left.
     /// </summary>
-    private static bool Snake1(bool IsReverse)
+    private static bool Snake(bool IsReverse)
     {
         var size = GameManager.panelSize;
         for (int row = 0; row < size; row++)

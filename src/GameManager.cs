@@ -108,8 +108,8 @@ public class GameManager : MonoBehaviour
         btnReplay.SetActive(false);
         btnReplayStop.SetActive(false);
 
-        PanelSizeSelector.ChangetButtonBackground(panelSize);
-        PanelLayoutSelector.ChangetPanelLayout(panelLayout);
+        PanelSizeSelector.ChangeButtonBackground(panelSize);
+        PanelLayoutSelector.ChangePanelLayout(panelLayout);
         Vector3 targetScale = new Vector3(1, 0, 1);
         // The record, log-out and refresh panels start collapsed to zero height and are opened by
         // scaling Y back up.
@@ -238,7 +238,7 @@ public class GameManager : MonoBehaviour
     {
         if (PanelLayoutSelector.panelLayoutId == 0)
         {
-            PanelLayout.CreatePanelInfoParalle(false);
+            PanelLayout.CreatePanelInfoParallel(false);
         }
         else if (PanelLayoutSelector.panelLayoutId == 1)
         {
@@ -250,7 +250,7 @@ public class GameManager : MonoBehaviour
         }
         else if (PanelLayoutSelector.panelLayoutId == 3)
         {
-            PanelLayout.CreatePanelInfoParalle(true);
+            PanelLayout.CreatePanelInfoParallel(true);
         }
         else if (PanelLayoutSelector.panelLayoutId == 4)
         {

@@ -15,7 +15,7 @@ public class PanelLayout : MonoBehaviour
         switch (PanelLayoutSelector.panelLayoutId)
         {
             case 0: // 順
-                CreatePanelInfoParalle(false);
+                CreatePanelInfoParallel(false);
                 break;
             case 1: // Snake
                 CreatePanelInfoSnake(false);
@@ -24,7 +24,7 @@ public class PanelLayout : MonoBehaviour
                 CreatePanelInfoSpiral(false);
                 break;
             case 3: // 順 reverse
-                CreatePanelInfoParalle(true);
+                CreatePanelInfoParallel(true);
                 break;
             case 4: // Snake reverse
                 CreatePanelInfoSnake(true);
@@ -34,7 +34,7 @@ public class PanelLayout : MonoBehaviour
                 break;
         }
     }
-    internal static void CreatePanelInfoParalle(bool IsReverse)
+    internal static void CreatePanelInfoParallel(bool IsReverse)
     {
         var size = GameManager.panelSize;
         GameManager.arrPanelinfo = new int[size, size];
@@ -69,10 +69,10 @@ public class PanelLayout : MonoBehaviour
         GameManager.arrPanelinfo = new int[size, size];
         int step = 1;
         int top = 0;
-        var buttm = size - 1;
+        var bottom = size - 1;
         int left = 0;
         var right = size - 1;
-        while (top <= buttm && left <= right)
+        while (top <= bottom && left <= right)
         {
             // top
             for (int col = left; col <= right; col++)
@@ -91,7 +91,7 @@ public class PanelLayout : MonoBehaviour
             }
             top++;
             // right
-            for (int row = top; row <= buttm; row++)
+            for (int row = top; row <= bottom; row++)
             {
                 if (IsReverse)
                 {
@@ -106,29 +106,29 @@ public class PanelLayout : MonoBehaviour
             right--;
             // Once top has passed bottom there is no bottom side left; without this check a single
             // remaining row would be numbered twice.
-            if (top <= buttm)
+            if (top <= bottom)
             {
                 // bottom
                 for (int col = right; col >= left; col--)
                 {
                     if (IsReverse)
                     {
-                        GameManager.arrPanelinfo[col, buttm] = size * size - step + 1;
+                        GameManager.arrPanelinfo[col, bottom] = size * size - step + 1;
                         step++;
                     }
                     else
                     {
-                        GameManager.arrPanelinfo[col, buttm] = step++;
+                        GameManager.arrPanelinfo[col, bottom] = step++;
                     }
                 }
-                buttm--;
+                bottom--;
             }
             // Same guard for the left side when the columns have met; on a 3×3 board the top pass
             // reaches the centre as 9.
             if (left <= right)
             {
                 // left
-                for (int row = buttm; row >= top; row--)
+                for (int row = bottom; row >= top; row--)
                 {
                     if (IsReverse)
                     {

@@ -33,12 +33,12 @@ public class PanelLayoutSelector : MonoBehaviour
         GameManager.panelLayout = layoutId;
         GameManager.gameStatus = GameManager.GameStatus.Wait;
         GameManager.InitGame(GameManager.panelSize);
-        ChangetPanelLayout(layoutId);
+        ChangePanelLayout(layoutId);
         SoundManager.PlaySound(SoundManager.Sound_PanelChange);
     }
 
-    internal static void ChangetPanelLayout(int layoutId)
+    internal static void ChangePanelLayout(int layoutId)
     {
-        PanelSizeSelector.ChangetButtonBackground(buttons, layoutId);
+        PanelSizeSelector.ChangeButtonBackground(buttons, layoutId);
     }
 }

@@ -27,19 +27,19 @@ public class PanelSizeSelector : MonoBehaviour
         int size = this.gameObject.GetComponent<ObjectOption>().ObjectID;
         GameManager.gameStatus = GameManager.GameStatus.Wait;
         GameManager.InitGame(size);
-        ChangetButtonBackground(size);
+        ChangeButtonBackground(size);
         SoundManager.PlaySound(SoundManager.Sound_PanelChange);
     }
 
-    internal static void ChangetButtonBackground(int size)
+    internal static void ChangeButtonBackground(int size)
     {
-        ChangetButtonBackground(buttons, size);
+        ChangeButtonBackground(buttons, size);
     }
 
     /// <summary>
     /// The button whose ObjectID is id takes the tile colour; the others take its palest tint.
     /// </summary>
-    internal static void ChangetButtonBackground(List<GameObject> buttons, int id)
+    internal static void ChangeButtonBackground(List<GameObject> buttons, int id)
     {
         foreach (GameObject button in buttons)
         {

@@ -40,7 +40,7 @@ public class ChoiceTests : GameTest
         Assert.Contains("lit: Size3 Layout" + layout + "\n", Program.Do("press Layout" + layout));
         Assert.Contains("CompletePanel", Click(Near(1)).Shown());
 
-        PanelLayout.CreatePanelInfoParalle(false);
+        PanelLayout.CreatePanelInfoParallel(false);
         GameManager.CreatePanels(GameManager.arrPanelinfo);
         Assert.Equal(layout == 0, CompleteCheck.Complete());
     }
