@@ -9,6 +9,6 @@ public class ClickBlocker : MonoBehaviour
 {
     void Update()
     {
-        var sceneClick = EventSystem.current.IsPointerOverGameObject();
+        EventSystem.current.IsPointerOverGameObject();
     }
 }

@@ -318,8 +318,7 @@ public class GameManager : MonoBehaviour
     {
         StepCount = 0;
         elapsedTime = 0;
-        int t = panelSize * 300;
-        for (int ShuffleCount = 0; ShuffleCount < t; ShuffleCount++)
+        for (int ShuffleCount = 0; ShuffleCount < panelSize * 300; ShuffleCount++)
         {
             int count = 0;
             // A direction that would leave the board restarts the loop with a new random
@@ -372,11 +371,10 @@ public class GameManager : MonoBehaviour
     /// </summary>
     internal static Point GetPanelinfoPos(int dispId)
     {
-        int c = panelSize;
         Point resultPos = new Point();
-        for (int y = 0; y < c; y++)
+        for (int y = 0; y < panelSize; y++)
         {
-            for (int x = 0; x < c; x++)
+            for (int x = 0; x < panelSize; x++)
             {
                 if (arrPanelinfo[x, y] == dispId)
                 {
@@ -395,12 +393,11 @@ public class GameManager : MonoBehaviour
     /// </summary>
     internal static Point GetPanelsPos(int dispId)
     {
-        int c = panelSize;
         Point resultPos = new Point();
         Point shiftPos = new Point();
-        for (int y = 0; y < c; y++)
+        for (int y = 0; y < panelSize; y++)
         {
-                for (int x = 0; x < c; x++)
+                for (int x = 0; x < panelSize; x++)
                     {
                 if (arrPanels[x,y] == null)
                 {

@@ -62,7 +62,6 @@ public class ObjectLerpOpen : MonoBehaviour
     {
         openObject = obj;
         sourcePos = obj.GetComponent<Transform>().localPosition;
-        var sourceDelta = obj.GetComponent<RectTransform>().sizeDelta;
         targetPos = sourcePos;
         targetScale = scale;
     }

@@ -16,7 +16,7 @@ public class UGUI_Animation : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        tmpUGUI = this.gameObject.GetComponent<CanvasRenderer>() as CanvasRenderer;
+        tmpUGUI = this.gameObject.GetComponent<CanvasRenderer>();
     }
 
     // Update is called once per frame
