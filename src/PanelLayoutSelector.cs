@@ -1,7 +1,7 @@
 /*
  * Layout button: pressing it starts a new board in the layout that its ObjectOption.ObjectID
- * stands for (0 row, 1 snake, 2 spiral, 3 to 5 the same reversed). Awake registers every layout button, so GameManager.Start can
- * light the restored layout before the first frame.
+ * stands for (0 row, 1 snake, 2 spiral, 3 to 5 the same reversed). Awake registers every layout
+ * button, so GameManager.Start can light the restored layout before the first frame.
  */
 using System.Collections.Generic;
 using UnityEngine;
